@@ -1,0 +1,31 @@
+namespace SuperActualizador.Properties
+{
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+    internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance;
+
+        public static Settings Default
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                Settings settings = defaultInstance;
+                return settings;
+            }
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public Settings()
+        {
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static Settings()
+        {
+            Settings settings = new Settings();
+            var system = (Settings)global::System.Configuration.SettingsBase.Synchronized(settings);
+            defaultInstance = system;
+        }
+    }
+}
