@@ -55,8 +55,7 @@ namespace BLL
     {
             int s = 0;
             char[] c = new char[15];
-            r.ToUpper();
-            r.Trim();
+            r = r.ToUpper().Trim();
             string[] Splited = new string[2];
 
             if (r.Contains("-"))
@@ -86,7 +85,7 @@ namespace BLL
             {
                 return true;
             }
-            else if ((s == 10) && Splited[1] == "k")
+            else if ((s == 10) && Splited[1] == "K")
             {
                 return true;
             }
