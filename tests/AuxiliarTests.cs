@@ -16,5 +16,16 @@ namespace Tests
             Assert.True(aux.verificarRut("6-k"));
             Assert.False(aux.verificarRut("12-5"));
         }
+
+        [Fact]
+        public void RegionesYComunas()
+        {
+            AuxiliarBLL aux = new AuxiliarBLL();
+            Assert.Contains("Santiago", aux.cargarComunas(13));
+            Assert.Equal(52, aux.cargarComunas(13).Count);
+            Assert.Equal(13, aux.obtenerRegion("Santiago"));
+            Assert.Equal(16, aux.obtenerRegion("Chillán"));
+            Assert.Equal(11, aux.obtenerRegion("O'Higgins"));
+        }
     }
 }
