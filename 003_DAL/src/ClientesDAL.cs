@@ -66,7 +66,7 @@ namespace DAL
 
         public int totalDeudaPagadaEC(int idEstadoCaja)
         {
-            return Convert.ToInt32(Conexion.Escalar("SELECT TOTAL(monto) FROM pago_deuda WHERE id_estado_caja = @p0", idEstadoCaja));
+            return Convert.ToInt32(new EstadoCajaDAL().PagoDeudaPorEstadoCaja(idEstadoCaja));
         }
     }
 }
