@@ -10,8 +10,7 @@ namespace SuperActualizador.Properties
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Settings settings = defaultInstance;
-                return settings;
+                return defaultInstance;
             }
         }
 
@@ -23,9 +22,7 @@ namespace SuperActualizador.Properties
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static Settings()
         {
-            Settings settings = new Settings();
-            var system = (Settings)global::System.Configuration.SettingsBase.Synchronized(settings);
-            defaultInstance = system;
+            defaultInstance = (Settings)global::System.Configuration.SettingsBase.Synchronized(new Settings());
         }
     }
 }
