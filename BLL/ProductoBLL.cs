@@ -68,7 +68,7 @@ namespace BLL
             if (listaProductos != null)
             {
                 ProductoDAL objDAL = new ProductoDAL();
-                decimal nueva = new decimal(0);
+                decimal nueva = 0;
                 int i = 0;
                 foreach (var item in listaProductos)
                 {
@@ -95,7 +95,7 @@ namespace BLL
             {
 
                 ProductoDAL objDAL = new ProductoDAL();
-                decimal nueva = new decimal(0);
+                decimal nueva = 0;
                 int i = 0;
                 foreach (var item in listaProductos)
                 {

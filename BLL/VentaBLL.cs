@@ -164,9 +164,7 @@ namespace BLL
                 montoDia = montoDia + objVentaDAL.totalVentaPorEstadoCaja(id);
             }
 
-            decimal monto = montoDia;
-
-            return monto;        
+            return montoDia;
         }
         public int ultimaVenta()
         {
