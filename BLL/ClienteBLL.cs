@@ -67,14 +67,10 @@ namespace BLL
             return resultado;
         }
 
-        /// <summary>
-        /// The first parameter is passed to ClientesDAL.agregarDeuda as-is; despite its name,
-        /// callers must supply whatever id that method expects.
-        /// </summary>
-        public bool agregarDeuda(int idUsuario, decimal deuda)
+        public bool agregarDeuda(int idCliente, decimal deuda)
         {
             ClientesDAL objClientesDAL = new ClientesDAL();
-            bool resultado = objClientesDAL.agregarDeuda(idUsuario, deuda);
+            bool resultado = objClientesDAL.agregarDeuda(idCliente, deuda);
             return resultado;
         }
 

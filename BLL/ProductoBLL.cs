@@ -112,15 +112,15 @@ namespace BLL
         public bool verificarExistenciaProducto(double codigoLargo)
         {
             ProductoDAL objDAL = new ProductoDAL();
-            bool mensaje = objDAL.verificarExistenciaProducto(codigoLargo);
+            bool existe = objDAL.verificarExistenciaProducto(codigoLargo);
 
-            return mensaje;
+            return existe;
         }
 
         public List<Producto> cargarProductosPorCategoria(string categoria)
         {
-            ProductoDAL objCat = new ProductoDAL();
-            List<Producto> productos = objCat.cargarProductosPorCategoria(categoria);
+            ProductoDAL objProd = new ProductoDAL();
+            List<Producto> productos = objProd.cargarProductosPorCategoria(categoria);
 
             return productos;
         }

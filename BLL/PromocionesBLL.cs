@@ -13,9 +13,9 @@ namespace BLL
     public bool? crearPromocion(Promocion objPromo)
     {
         PromocionesDAL objPromoDAL = new PromocionesDAL();
-        bool? test = objPromoDAL.crearPromocion(objPromo);
+        bool? creada = objPromoDAL.crearPromocion(objPromo);
 
-        return test;
+        return creada;
     }
 
     public List<Promocion> listarPromociones()

@@ -56,9 +56,9 @@ namespace BLL
         {
             ProveedorDAL objProveedorDAL = new ProveedorDAL();
 
-            bool creado = objProveedorDAL.verificarExistenciaProveedor(rut);
+            bool existe = objProveedorDAL.verificarExistenciaProveedor(rut);
 
-            return creado;
+            return existe;
         }
 
         public List<Entities.Proveedor> buscarProveedor(string buscar)

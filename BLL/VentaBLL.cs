@@ -185,7 +185,7 @@ namespace BLL
             VentaDAL objVentaDAL = new VentaDAL();
 
             List<Venta> ventaPorCaja = objVentaDAL.ventaTotalPorEstadoCaja(idEstadoCaja);
-            List<Entities.Tuple<string, decimal,int>>  listaEndevTotales = new List<Entities.Tuple<string, decimal,int>>();
+            List<Entities.Tuple<string, decimal,int>>  listaTotales = new List<Entities.Tuple<string, decimal,int>>();
 
             //efectivo
             decimal efectivoFinal = 0;
@@ -264,19 +264,19 @@ namespace BLL
         Entities.Tuple<string,decimal,int> cantCredito = Entities.Tuple.New("Credito", creditoTotal, creditoCant);
         Entities.Tuple<string,decimal,int> cantDebito = Entities.Tuple.New("Debito", debitoTotal, debitoCant);
         Entities.Tuple<string,decimal,int> cantCheque = Entities.Tuple.New("Cheque", chequeTotal, chequeCant);
-        Entities.Tuple<string,decimal,int> cantRoFora = Entities.Tuple.New("Ropa Fuera",roFueraTotal,roFueraCant);   
+        Entities.Tuple<string,decimal,int> cantRoFuera = Entities.Tuple.New("Ropa Fuera",roFueraTotal,roFueraCant);   
         Entities.Tuple<string,decimal,int> cantTicket = Entities.Tuple.New("Tickets", montoTicket, ticketCant);
 
         // The add order, not the declaration order above, fixes the indexes shown.
-        listaEndevTotales.Add(cantEfectivo);//0
-        listaEndevTotales.Add(cantCredito);//1
-        listaEndevTotales.Add(cantDebito);//2
-        listaEndevTotales.Add(cantCheque);//3
-        listaEndevTotales.Add(cantTicket);//4
-        listaEndevTotales.Add(cantRoFora);//5
+        listaTotales.Add(cantEfectivo);//0
+        listaTotales.Add(cantCredito);//1
+        listaTotales.Add(cantDebito);//2
+        listaTotales.Add(cantCheque);//3
+        listaTotales.Add(cantTicket);//4
+        listaTotales.Add(cantRoFuera);//5
         
 
-        return listaEndevTotales;
+        return listaTotales;
         }
 
         /// <summary>
@@ -369,14 +369,14 @@ namespace BLL
                 Entities.Tuple<string, decimal, int> cantDebito = Entities.Tuple.New("Debito",debitoTotal,debitoCant);
                 Entities.Tuple<string, decimal, int> cantCheque = Entities.Tuple.New("Cheque",chequeTotal, chequeCant);
                 Entities.Tuple<string, decimal, int> cantTickets = Entities.Tuple.New("Tickets",montoTicket, ticketCant);
-                Entities.Tuple<string, decimal, int> cantRoFora = Entities.Tuple.New("Ropa Fuera", roFueraTotal, roFueraCant);   
+                Entities.Tuple<string, decimal, int> cantRoFuera = Entities.Tuple.New("Ropa Fuera", roFueraTotal, roFueraCant);   
 
                 finalCantTotales.Add(cantEfectivo);
                 finalCantTotales.Add(cantCredito);
                 finalCantTotales.Add(cantDebito);
                 finalCantTotales.Add(cantCheque);
                 finalCantTotales.Add(cantTickets);
-                finalCantTotales.Add(cantRoFora);
+                finalCantTotales.Add(cantRoFuera);
 
                 return finalCantTotales;        
         }
